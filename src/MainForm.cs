@@ -219,7 +219,10 @@ namespace FireLauncherTray
         private void MIExitClick(object sender, EventArgs e)
         {
             if (SimpleDialog.ShowConfirmDlg("Really Exit?", "Confirm Exit") == DialogResult.OK)
+            {
+                notifyIconFLNI.Visible = false;
                 Application.Exit();
+            }
         }
 
         private void MIReloadClick(object sender, EventArgs e)
