@@ -104,6 +104,31 @@ public sealed class MainFormTests : IDisposable
         Assert.Equal(new[] { "Clock" }, Names);
     }
 
+    static string Pgrep(string pattern)
+    {
+        var pgrep = Process.Start(new ProcessStartInfo("pgrep", "-f " + pattern) { UseShellExecute = false, RedirectStandardOutput = true });
+        string pids = pgrep.StandardOutput.ReadToEnd().Trim();
+        pgrep.WaitForExit();
+        return pids;
+    }
+
+    [Fact]
+    public void StartFireLauncherStartsTheMainProgram()
+    {
+        Environment.CurrentDirectory = output;
+        Assert.Empty(Click("MIMainApp"));
+        string pids = Pgrep("FireLauncher\\.exe");
+        Assert.NotEmpty(pids);
+        foreach (string pid in pids.Split('\n')) Process.GetProcessById(int.Parse(pid)).Kill();
+    }
+
+    [Fact]
+    public void StartFireLauncherWithoutTheProgramShowsTheErrorAndKeepsRunning()
+    {
+        Assert.Equal(new[] { "Error!" }, Click("MIMainApp"));
+        Assert.False(form.IsDisposed);
+    }
+
     [Fact]
     public void HelpOpensPageZero()
     {
