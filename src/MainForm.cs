@@ -156,12 +156,12 @@ namespace FireLauncherTray
                 if (cmd == null) return;
                 if (MessageBox.Show("Launch " + cmd + " ? ", "Cmd for" + sLName, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No) return;
                 Process pTemp = new Process();
-                // Splits at the first '-' only: "app.exe -v" gives FileName "app.exe " and
+                // Splits at the first '-' only: "app.exe -v" gives FileName "app.exe" and
                 // Arguments "-v"; a '-' inside the path itself also splits there.
                 int argv = cmd.IndexOf('-');
                 if (argv > -1)
                 {
-                    pTemp.StartInfo.FileName = cmd.Substring(0, argv);
+                    pTemp.StartInfo.FileName = cmd.Substring(0, argv).TrimEnd();
                     pTemp.StartInfo.Arguments = cmd.Substring(argv);
                 }
                 else pTemp.StartInfo.FileName = cmd;

@@ -66,6 +66,8 @@ public sealed class MainFormTests : IDisposable
 
     List<string> Click(string menuItem, DialogResult answer = DialogResult.OK) => Click(Field<ToolStripItem>(menuItem), answer);
 
+    List<string> ClickLaunchlet(string name, DialogResult answer) => Click(Launchers.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == name), answer);
+
     [Fact]
     public void LoadListsTheLaunchletsInAlphabeticalOrder()
     {
@@ -102,6 +104,26 @@ public sealed class MainFormTests : IDisposable
         File.WriteAllText(Main, Xml("Clock", "xclock"));
         Click("MIReload");
         Assert.Equal(new[] { "Clock" }, Names);
+    }
+
+    [Theory]
+    [InlineData(DialogResult.Yes, true)]
+    [InlineData(DialogResult.No, false)]
+    public void LaunchletRunsItsCommandWithArgumentsOnlyAfterYes(DialogResult answer, bool runs)
+    {
+        File.WriteAllText(Main, Xml("Mark", "touch -a marked"));
+        form.Show();
+        Assert.Equal(new[] { "Cmd forMark" }, ClickLaunchlet("Mark", answer));
+        for (int i = 0; i < 50 && !File.Exists("marked"); i++) Thread.Sleep(100);
+        Assert.Equal(runs, File.Exists("marked"));
+    }
+
+    [Fact]
+    public void LaunchletWhoseProgramIsMissingShowsTheError()
+    {
+        File.WriteAllText(Main, Xml("Nothing", "no-such-program -x"));
+        form.Show();
+        Assert.Equal(new[] { "Cmd forNothing", "Error!" }, ClickLaunchlet("Nothing", DialogResult.Yes));
     }
 
     static string Pgrep(string pattern)
