@@ -156,13 +156,13 @@ namespace FireLauncherTray
                 if (cmd == null) return;
                 if (MessageBox.Show("Launch " + cmd + " ? ", "Cmd for" + sLName, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No) return;
                 Process pTemp = new Process();
-                // Splits at the first '-' only: "app.exe -v" gives FileName "app.exe" and
-                // Arguments "-v"; a '-' inside the path itself also splits there.
-                int argv = cmd.IndexOf('-');
+                // Splits at the first " -" only: "app.exe -v" gives FileName "app.exe" and
+                // Arguments "-v"; a '-' inside the path itself does not split.
+                int argv = cmd.IndexOf(" -");
                 if (argv > -1)
                 {
                     pTemp.StartInfo.FileName = cmd.Substring(0, argv).TrimEnd();
-                    pTemp.StartInfo.Arguments = cmd.Substring(argv);
+                    pTemp.StartInfo.Arguments = cmd.Substring(argv + 1);
                 }
                 else pTemp.StartInfo.FileName = cmd;
                 pTemp.Start();

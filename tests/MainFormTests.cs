@@ -107,11 +107,14 @@ public sealed class MainFormTests : IDisposable
     }
 
     [Theory]
-    [InlineData(DialogResult.Yes, true)]
-    [InlineData(DialogResult.No, false)]
-    public void LaunchletRunsItsCommandWithArgumentsOnlyAfterYes(DialogResult answer, bool runs)
+    [InlineData("touch", DialogResult.Yes, true)]
+    [InlineData("touch", DialogResult.No, false)]
+    [InlineData("my-tools/touch", DialogResult.Yes, true)]
+    public void LaunchletRunsItsCommandWithArgumentsOnlyAfterYes(string program, DialogResult answer, bool runs)
     {
-        File.WriteAllText(Main, Xml("Mark", "touch -a marked"));
+        Directory.CreateDirectory("my-tools");
+        Process.Start("ln", "-s /usr/bin/touch my-tools/touch").WaitForExit();
+        File.WriteAllText(Main, Xml("Mark", program + " -a marked"));
         form.Show();
         Assert.Equal(new[] { "Cmd forMark" }, ClickLaunchlet("Mark", answer));
         for (int i = 0; i < 50 && !File.Exists("marked"); i++) Thread.Sleep(100);
