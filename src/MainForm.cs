@@ -43,7 +43,7 @@ namespace FireLauncherTray
             // 19 is only the starting capacity; the table grows as needed.
             htLaunchlets = new Hashtable(19);
             // The form stays hidden; only the tray icon and its menu are shown.
-            this.Hide();
+            this.Shown += delegate { this.Hide(); };
             notifyIconFLNI.ShowBalloonTip(3000);
         }
 

@@ -171,7 +171,7 @@ public sealed class MainFormTests : IDisposable
     public void ExitEndsTheProgramOnlyAfterOk()
     {
         form.Dispose();
-        bool keptAfterCancel = false;
+        bool keptAfterCancel = false, hidden = false;
         var program = new Thread(() =>
         {
             form = new MainForm();
@@ -179,6 +179,7 @@ public sealed class MainFormTests : IDisposable
             {
                 Click("MIExit", DialogResult.Cancel);
                 keptAfterCancel = !form.IsDisposed;
+                hidden = !form.Visible;
                 Click("MIExit", DialogResult.OK);
             }));
             Application.Run(form);
@@ -186,6 +187,7 @@ public sealed class MainFormTests : IDisposable
         program.Start();
         Assert.True(program.Join(10000), "Application.Run ended");
         Assert.True(keptAfterCancel);
+        Assert.True(hidden, "the run loop leaves the form hidden");
         Assert.False(Field<NotifyIcon>("notifyIconFLNI").Visible);
     }
 
