@@ -130,8 +130,7 @@ namespace FireLauncherTray
                 // get all processes by that name
                 Process[] processes = Process.GetProcessesByName(processName);
                 // if there is more than one process, there then another instance running.
-                bool otherInstanceIsRunning = (processes.Length == 1);
-                return otherInstanceIsRunning;
+                return processes.Length == 1;
             }
             catch
             {
