@@ -95,7 +95,6 @@ namespace FireLauncherTray
             if (htLaunchlets.Count == 0)
             {
                 MILaunchers.Text = "No Launchlet!";
-                new ToolTip();
                 MILaunchers.ToolTipText = "Start FireLauncher to add.";
             }
             else
