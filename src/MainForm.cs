@@ -105,10 +105,9 @@ namespace FireLauncherTray
             // Keys are sorted so the menu order is alphabetical, not hash order.
             ArrayList tl = new ArrayList(htLaunchlets.Keys);
             tl.Sort();
-            foreach (object name in tl)
+            foreach (String name in tl)
             {
-                String sname = (String)name;
-                MILaunchers.DropDownItems.Add(sname, null, new EventHandler(DynamicMenuClicked));
+                MILaunchers.DropDownItems.Add(name, null, new EventHandler(DynamicMenuClicked));
             }
         }
 
