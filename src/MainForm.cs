@@ -155,11 +155,11 @@ namespace FireLauncherTray
                 Process pTemp = new Process();
                 // Splits at the first " -" only: "app.exe -v" gives FileName "app.exe" and
                 // Arguments "-v"; a '-' inside the path itself does not split.
-                int argv = cmd.IndexOf(" -");
-                if (argv > -1)
+                int splitAt = cmd.IndexOf(" -");
+                if (splitAt > -1)
                 {
-                    pTemp.StartInfo.FileName = cmd.Substring(0, argv).TrimEnd();
-                    pTemp.StartInfo.Arguments = cmd.Substring(argv + 1);
+                    pTemp.StartInfo.FileName = cmd.Substring(0, splitAt).TrimEnd();
+                    pTemp.StartInfo.Arguments = cmd.Substring(splitAt + 1);
                 }
                 else pTemp.StartInfo.FileName = cmd;
                 pTemp.Start();
